@@ -138,6 +138,32 @@ namespace NinjaTrader.NinjaScript.AddOns
         static public readonly Dictionary<string, Gauges> GaugesLive = new Dictionary<string, Gauges>();
         
         private static readonly Dictionary<string, IProfileBarsAccessor> dicAccesors = new Dictionary<string, IProfileBarsAccessor>();
+
+        /// <summary>
+        /// Keeps the accessor under key, replacing any earlier one; a null accessor removes the key.
+        /// </summary>
+        public static void SetAccessor(string key, IProfileBarsAccessor accessor)
+        {
+            lock (dicAccesors)
+            {
+                if (accessor == null)
+                    dicAccesors.Remove(key);
+                else
+                    dicAccesors[key] = accessor;
+            }
+        }
+
+        /// <summary>
+        /// The accessor kept under key, or null when none is.
+        /// </summary>
+        public static IProfileBarsAccessor GetAccessor(string key)
+        {
+            lock (dicAccesors)
+            {
+                IProfileBarsAccessor accessor;
+                return key != null && dicAccesors.TryGetValue(key, out accessor) ? accessor : null;
+            }
+        }
     }
 }
 

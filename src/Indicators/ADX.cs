@@ -42,7 +42,7 @@ namespace NinjaTrader.NinjaScript.Indicators
                 IsSuspendedWhileInactive	= true;
                 Period						= 14;
 
-                AddPlot(new Stroke(Brushes.LightBlue, "ADX"));
+                AddPlot(new Stroke(Brushes.LightBlue), "ADX");
                 AddLine(new Stroke(Brushes.RoyalBlue, DashStyleHelper.Dot, 1), 20, "Up");
                 AddLine(new Stroke(Brushes.Gainsboro, DashStyleHelper.Dot, 1), 25, "Down");
             }

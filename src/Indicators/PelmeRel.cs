@@ -264,15 +264,15 @@ namespace NinjaTrader.NinjaScript.Indicators
 		/// Neutral.
 		/// </summary>
 		private MarketBias OverallBias;
-		private MarketBias rfBias = MarketBias.Neutral;
-		private MarketBias rf2Bias = MarketBias.Neutral;
-		private MarketBias rfCBias = MarketBias.Neutral;
-		private MarketBias rfClBias = MarketBias.Neutral;
-		private MarketBias rfCsBias = MarketBias.Neutral;
-		private MarketBias knnBias = MarketBias.Neutral;
-		private MarketBias ensBias = MarketBias.Neutral;
-		private MarketBias hcBias = MarketBias.Neutral;
-		private MarketBias ensBiasLast = MarketBias.Neutral;
+		private MarketBias rfBias = MarketBias.NEUTRAL;
+		private MarketBias rf2Bias = MarketBias.NEUTRAL;
+		private MarketBias rfCBias = MarketBias.NEUTRAL;
+		private MarketBias rfClBias = MarketBias.NEUTRAL;
+		private MarketBias rfCsBias = MarketBias.NEUTRAL;
+		private MarketBias knnBias = MarketBias.NEUTRAL;
+		private MarketBias ensBias = MarketBias.NEUTRAL;
+		private MarketBias hcBias = MarketBias.NEUTRAL;
+		private MarketBias ensBiasLast = MarketBias.NEUTRAL;
 		/// <summary>
 		/// Starts at Wait rather than Neutral; it is the only bias field here with that starting
 		/// value.
@@ -435,7 +435,7 @@ namespace NinjaTrader.NinjaScript.Indicators
 		/// Bitmap render targets and bitmaps are device-dependent Direct2D resources too, tied to
 		/// the device of the target that made them.
 		/// </summary>
-		private BitmapRenderTarget bitmapRenderTarget;
+		private SharpDX.Direct2D1.BitmapRenderTarget bitmapRenderTarget;
 		private Bitmap cachedBitmap;
 		/// <summary>
 		/// Starts true so the cache counts as out of date before anything has been drawn into
@@ -1241,7 +1241,7 @@ namespace NinjaTrader.NinjaScript.Indicators
 		#endregion
 
 		// the name of the backgroundbias
-        MarketBias lastBackgrounBias = MarketBias.Neutral;
+        MarketBias lastBackgrounBias = MarketBias.NEUTRAL;
 		
 		// Profileshape 
 		List<string> ProfileShapeDescription = new List<string> {	"Balanced", 
@@ -1640,6 +1640,81 @@ namespace NinjaTrader.NinjaScript.Indicators
 		DeltaMomentum deltaMomentum1;
 		
 		float expectedOutcomeAvg = 0;
-		
+
+		protected override void OnStateChange()
+		{
+			if (State == State.SetDefaults)
+			{
+				Name = "pelmeRel";
+				IsOverlay = true;
+			}
+			else if (State == State.DataLoaded)
+			{
+				// Other instances (pelmeRelPlots) find this one by its context key.
+				if (!string.IsNullOrEmpty(contextKey))
+					pelmeRelCommon.SetAccessor(contextKey, this);
+			}
+			else if (State == State.Terminated)
+			{
+				if (!string.IsNullOrEmpty(contextKey) && pelmeRelCommon.GetAccessor(contextKey) == this)
+					pelmeRelCommon.SetAccessor(contextKey, null);
+			}
+		}
+
+		/// <summary>
+		/// Keeps one BarObject per bar with what the bar itself carries.
+		/// </summary>
+		protected override void OnBarUpdate()
+		{
+			BarObject bar;
+			if (!BarObjects.TryGetValue(CurrentBar, out bar))
+				BarObjects[CurrentBar] = bar = new BarObject { Timestamp = Time[0], CurrentBar = CurrentBar, IsFirstBar = CurrentBar == 0 };
+			bar.Open = Open[0];
+			bar.High = High[0];
+			bar.Low = Low[0];
+			bar.Close = Close[0];
+			bar.TotalVolume = (float)Volume[0];
+		}
+
+		/// <summary>
+		/// The value of one plot kind kept for the bar at barIndex; NaN when no BarObject is kept
+		/// for that bar or the kind has no field.
+		/// </summary>
+		public double GetValue(obtadorPBPlotType type, int barIndex)
+		{
+			BarObject bar;
+			if (!BarObjects.TryGetValue(barIndex, out bar))
+				return double.NaN;
+			switch (type)
+			{
+				case obtadorPBPlotType.cumulativeDelta: return bar.CumDelta;
+				case obtadorPBPlotType.close: return bar.Close;
+				case obtadorPBPlotType.onBalanceVolume: return bar.OBV;
+				case obtadorPBPlotType.onBalanceVolumeAvg1: return bar.OBV_avg1;
+				case obtadorPBPlotType.cotHigh: return bar.COTHigh;
+				case obtadorPBPlotType.cotLow: return bar.COTLow;
+				case obtadorPBPlotType.volumeRank: return bar.TotalVolume_PR;
+				case obtadorPBPlotType.deltaImbalancePercent: return bar.DeltaImbalancePercent;
+				case obtadorPBPlotType.delta: return bar.Delta;
+				case obtadorPBPlotType.buyVolume: return bar.BuyVolume;
+				case obtadorPBPlotType.sellVolume: return bar.SellVolume;
+				case obtadorPBPlotType.totalVolume: return bar.TotalVolume;
+				case obtadorPBPlotType.relativeVolume: return bar.RelativeVolume;
+				case obtadorPBPlotType.volumeRatio: return bar.VolumeRatio;
+				case obtadorPBPlotType.deltaPercent: return bar.DeltaPercent;
+				case obtadorPBPlotType.deltaMax: return bar.DeltaMax;
+				case obtadorPBPlotType.deltaMin: return bar.DeltaMin;
+				case obtadorPBPlotType.deltaPR: return bar.Delta_PR;
+				case obtadorPBPlotType.poc: return bar.POC;
+				case obtadorPBPlotType.vah: return bar.VAH;
+				case obtadorPBPlotType.val: return bar.VAL;
+				case obtadorPBPlotType.vwap: return bar.vwap;
+				case obtadorPBPlotType.sessionVwap: return bar.session_vwap;
+				case obtadorPBPlotType.imbalanceUpVolume: return bar.imbalanceUpTotalVol;
+				case obtadorPBPlotType.imbalanceDownVolume: return bar.imbalanceDnTotalVol;
+				case obtadorPBPlotType.VFI: return bar.VFI;
+				default: return double.NaN;
+			}
+		}
     }
 }

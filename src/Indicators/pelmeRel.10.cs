@@ -702,6 +702,11 @@ namespace NinjaTrader.NinjaScript.Indicators
             /// </summary>
             private readonly float sigma;
 
+            public GaussianWeightedVoting(float sigma = 1f)
+            {
+                this.sigma = sigma;
+            }
+
             /// <summary>
             /// Computes the vote using Gaussian weighted voting.
             /// </summary>
@@ -907,7 +912,9 @@ namespace NinjaTrader.NinjaScript.Indicators
         {
             SHORT = 0,
             NEUTRAL = 1,
-            LONG = 2
+            LONG = 2,
+            // No bias to act on yet; outside the short-to-long order.
+            Wait = 3
         }
 
         /// <summary>

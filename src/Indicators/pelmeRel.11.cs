@@ -18,10 +18,9 @@ using System.ComponentModel.DataAnnotations;
 using System.Security;
 using System.Security.Cryptography;
 using System.Speech.Synthesis;
-using System.Windows.Forms;
 using System.Windows.Media;
 using System.Xml.Serialization;
-
+using System.Linq;
 using System.Runtime.CompilerServices;
 using NinjaTrader.Cbi;
 using NinjaTrader.Core.FloatingPoint;
@@ -125,7 +124,7 @@ namespace NinjaTrader.NinjaScript.Indicators
 		}
 		#region Market Regime Feature Engine
 		/// <summary>
-		/// The values are the implicit 0 to 4 in declaration order, so inserting or reordering
+		/// The values are the implicit 0 to 5 in declaration order, so inserting or reordering
 		/// members changes what any stored integer means.
 		/// </summary>
 		public enum RegimeType
@@ -134,7 +133,8 @@ namespace NinjaTrader.NinjaScript.Indicators
 			TrendDown,        // 1 - Strong downward trend
 			Chop,             // 2 - Choppy/ranging
 			MeanReverting,    // 3 - Mean-reverting
-			VolatileTrend     // 4 - High volatility with trend
+			VolatileTrend,    // 4 - High volatility with trend
+			NoEdge            // 5 - No regime established yet
 		}
 		/// <summary>
 		/// Holds only smoothed state: return bias, volatility and trend quality, the previous
@@ -207,7 +207,10 @@ namespace NinjaTrader.NinjaScript.Indicators
 			HighVol_Short,
 
 			// NEUTRAL state
-			Neutral
+			Neutral,
+
+			// Before any state has been seen
+			Unknown
 		}
 		public enum obtadorPBTextAlignment { Justify, Centre, EndOfBar };
 		/// <summary>
@@ -255,6 +258,81 @@ namespace NinjaTrader.NinjaScript.Indicators
 			/// position.
 			/// </summary>
 			private static Func<KeyValuePair<float, T>, (T, float)> VotingPairMapper;
+
+			static WeightedVoting()
+			{
+				VotingScoreFunc = label => label.Weight;
+				VotingPairMapper = pair => (pair.Value, pair.Key);
+			}
+
+			public WeightedVoting(float epsilon = 1e-6f)
+			{
+				this.epsilon = epsilon;
+			}
+
+			/// <summary>
+			/// Reads each key as a distance and weights the neighbour by 1/(d + epsilon), so nearer
+			/// neighbours count more. Example with epsilon 0: 0.5 "up", 1 "down", 2 "down" give up
+			/// = 2 and down = 1.5, so "up" wins. Winners are the up to three nearest neighbours of
+			/// the winning label, each with its weight as confidence. A tie goes to the label seen
+			/// first, and an empty list throws in Aggregate like the other voting methods.
+			/// </summary>
+			public (string Direction, List<(T Record, float Confidence)> Winners)
+				ComputeVote(
+					List<KeyValuePair<float, T>> nearestNeighbors,
+					Func<T, string> labelSelector)
+			{
+				var weightedLabels = nearestNeighbors
+					.GroupBy(n => labelSelector(n.Value))
+					.Select(g => new global::WeightedLabel<string, double, List<(T, float)>>(
+						g.Key,
+						g.Sum(n => 1.0 / (n.Key + epsilon)),
+						g.Select(VotingPairMapper).ToList()));
+
+				var winner = weightedLabels.Aggregate(
+					(max, current) => VotingScoreFunc(current) > VotingScoreFunc(max) ? current : max);
+
+				var winners = winner.Items
+					.OrderBy(item => item.Item2)
+					.Take(3)
+					.Select(item => (Record: item.Item1, Confidence: 1f / (item.Item2 + epsilon)))
+					.ToList();
+
+				return (winner.Label, winners);
+			}
+		}
+		#endregion
+		#region Markov models, synthetic bars, text cache
+		/// <summary>
+		/// Accuracy tracker for the Markov predictions; pelmeRel keeps three of them (model, rfc,
+		/// rf2) and calls no member.
+		/// </summary>
+		public class AccuracyMarkovModel { }
+
+		public class MarkovState<TState> { }
+
+		public class AdvancedMarkovModel<TState>
+		{
+			public class DirectionalProbabilities { }
+		}
+
+		/// <summary>
+		/// Bars built from a finer series (1 and 60 minutes).
+		/// </summary>
+		private class synthBars { }
+
+		/// <summary>
+		/// Cache of laid-out text for rendering.
+		/// </summary>
+		private class dn { }
+
+		/// <summary>
+		/// The two directional-movement series a Calibrator reads as predictions and outcomes.
+		/// </summary>
+		public class ADXResults
+		{
+			public List<double> DxPlus_adx_dm_plus = new List<double>();
+			public List<double> DxMinus_adx_dm_minus = new List<double>();
 		}
 		#endregion
 		#region Menu configuration
@@ -414,7 +492,7 @@ namespace NinjaTrader.NinjaScript.Indicators
 		/// Seven regimes with values 0 to 6 in declaration order; ScaleState.Regime stores one of
 		/// them.
 		/// </summary>
-		public enum MarketRegime { StrongTrendUp, StrongTrendDown, WeakTrendUp, WeakTrendDown, MeanReverting, HighVolatility, LowVolatility }
+		public enum MarketRegime { StrongTrendUp, StrongTrendDown, WeakTrendUp, WeakTrendDown, MeanReverting, HighVolatility, LowVolatility, UpperTrend, Unknown }
 		internal class MinMaxValues
 		{
 			public float _MAXvolumeAtPrice;
@@ -628,6 +706,25 @@ namespace NinjaTrader.NinjaScript.Indicators
 			private static string _mk = string.Empty;
 			private static string _pwd = null;
 			private static byte[] _iv = null;
+
+			/// <summary>
+			/// This machine's id: the system machine-id file where there is one, else the machine
+			/// name; null when neither can be read.
+			/// </summary>
+			private static string ReadMachineID()
+			{
+				try
+				{
+					const string machineIdFile = "/etc/machine-id";
+					if (System.IO.File.Exists(machineIdFile))
+						return System.IO.File.ReadAllText(machineIdFile).Trim();
+					return Environment.MachineName;
+				}
+				catch (Exception)
+				{
+					return null;
+				}
+			}
 		}
 		#endregion
 
@@ -1082,4 +1179,21 @@ namespace NinjaTrader.NinjaScript.Indicators
 		{ get; set; }
 	}
 	#endregion
+}
+
+/// <summary>
+/// A label with its summed weight and the items that voted for it.
+/// </summary>
+public class WeightedLabel<TLabel, TWeight, TItems>
+{
+	public WeightedLabel(TLabel label, TWeight weight, TItems items)
+	{
+		Label = label;
+		Weight = weight;
+		Items = items;
+	}
+
+	public TLabel Label { get; }
+	public TWeight Weight { get; }
+	public TItems Items { get; }
 }

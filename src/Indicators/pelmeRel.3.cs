@@ -19,7 +19,7 @@ using NinjaTrader.Gui;
 using NinjaTrader.Gui.Chart;
 using NinjaTrader.NinjaScript.AddOns;
 using S = System.Windows;
-using NinjaTrader.NinjaScript.AddOns.pelmeRelCommon;
+using static NinjaTrader.NinjaScript.AddOns.pelmeRelCommon;
 #endregion
 
 //This namespace holds Indicators in this folder and is required. Do not change it. 

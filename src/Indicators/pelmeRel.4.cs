@@ -9,7 +9,6 @@ using System.Linq;
 using System.Net.Http;
 using System.Runtime.CompilerServices;
 using System.Windows;
-using System.Windows.Forms;
 using System.Windows.Media;
 using System.Xml.Serialization;
 using NinjaTrader.Core.Extra.TimeSeries;
@@ -27,8 +26,6 @@ using SharpDX;
 using SharpDX.Direct2D1;
 using NinjaTrader.NinjaScript.AddOns;
 using NinjaTrader.NinjaScript.DrawingTools;
-using DataObjects;
-using obtadorNT8perf;
 
 // This namespace holds Indicators in this folder and is required. Do not change it.
 namespace NinjaTrader.NinjaScript.Indicators

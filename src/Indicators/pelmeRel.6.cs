@@ -20,8 +20,7 @@ using NinjaTrader.Gui.Chart;
 using NinjaTrader.NinjaScript;
 using NinjaTrader.Gui;
 using NinjaTrader.NinjaScript.AddOns;
-using NinjaTrader.NinjaScript.Indicators.obtador;
-using NinjaTrader.NinjaScript.AddOns.pelmeRelCommon;
+using static NinjaTrader.NinjaScript.AddOns.pelmeRelCommon;
 using System.Linq;
 using SharpDX;
 #endregion

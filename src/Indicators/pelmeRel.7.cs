@@ -20,14 +20,6 @@ using NinjaTrader.NinjaScript.AddOns;
 using NinjaTrader.Cbi;
 using NinjaTrader.Core.FloatingPoint;
 using NinjaTrader.Data;
-using NinjaTrader.NinjaScript.AddOns.obtadorOrderFlowProfile;
-using NinjaTrader.NinjaScript.AddOns.obtadorFilters;
-using NinjaTrader.NinjaScript.AddOns.obtadorStatsBands;
-using NinjaTrader.NinjaScript.AddOns.obtadorCumDelta;
-using NinjaTrader.NinjaScript.AddOns.DataAnalytics;
-using NinjaTrader.NinjaScript.AddOns.FootprintProfile;
-using NinjaTrader.NinjaScript.AddOns.NDOrder;
-using obtadorNT8perf;
 using System.Windows.Media;
 using NinjaTrader.Gui.Chart;
 using SharpDX;
@@ -38,12 +30,10 @@ using System.Net.Http;
 using Newtonsoft.Json;
 using MathNet.Numerics.LinearAlgebra.Single.Factorization;
 using MathNet.Numerics.Optimization;
-using SharpDX.Direct3D9;
 using SharpDX.Mathematics.Interop;
 using System.Collections.Concurrent;
 using SharpDX.Multimedia;
 using ISessionIterator = NinjaTrader.Cbi.ISessionIterator;
-using NinjaTrader.NinjaScript.AddOns.ML;
 
 namespace NinjaTrader.NinjaScript.Indicators
 {

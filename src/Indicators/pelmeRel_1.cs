@@ -21,6 +21,11 @@ namespace NinjaTrader.NinjaScript.Indicators
 		#region private helper classes
 		private partial class ForestModels : IDisposable
 		{
+		    /// <summary>
+		    /// This part holds no fields, so there is nothing to release.
+		    /// </summary>
+		    public void Dispose() { }
+
 		    // Inner container class for ForestModels
 		    public partial class FeatureImpactResult
 		    {
@@ -222,6 +227,25 @@ namespace NinjaTrader.NinjaScript.Indicators
 		    /// per-instance _stateLock.
 		    /// </summary>
 		    static object _forestLock = new object();
+
+		    /// <summary>
+		    /// Drops the trees and the training data they were built from; the forest is no longer
+		    /// ready afterwards.
+		    /// </summary>
+		    public void Dispose()
+		    {
+		        lock (_stateLock)
+		        {
+		            _trees?.Clear();
+		            _trees = null;
+		            _X = null;
+		            _y = null;
+		            _globalFeatureColumns = null;
+		            oobIndicesList = null;
+		            sampleWeights = null;
+		            _isReady = false;
+		        }
+		    }
 		}
 		/// <summary>
 		/// Private fields marked JsonProperty, such as _root and the depth and split limits, are
@@ -419,6 +443,24 @@ namespace NinjaTrader.NinjaScript.Indicators
 		    public int Count => _count;
 		    public int Capacity => _capacity;
 
+		    public FixedLengthQueueDouble(int capacity)
+		    {
+		        _capacity = capacity;
+		        _buffer = new double[capacity];
+		    }
+
+		    /// <summary>
+		    /// Writes at _head and moves it on; once full, the oldest value is overwritten.
+		    /// </summary>
+		    public void Add(double value)
+		    {
+		        _buffer[_head] = value;
+		        _head = (_head + 1) % _capacity;
+		        if (_count < _capacity)
+		            _count++;
+		        LastValue = value;
+		    }
+
 		    /// <summary>
 		    /// Iterator method: nothing runs until enumeration starts, and each pass reads the
 		    /// buffer live without copying it.
@@ -435,6 +477,8 @@ namespace NinjaTrader.NinjaScript.Indicators
 		            yield return _buffer[index];
 		        }
 		    }
+
+		    System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
 		}
 		private partial class FixedLengthQueue<T> : IEnumerable<T> where T : struct, IConvertible
 		{
@@ -455,6 +499,27 @@ namespace NinjaTrader.NinjaScript.Indicators
 		    double? Hled_cache;
 		    double? Mdnr_cache;
 		    double? Slope_cache;
+
+		    public FixedLengthQueue(int maxLength)
+		    {
+		        _maxLength = maxLength;
+		        _queue = new Queue<T>(maxLength);
+		    }
+
+		    /// <summary>
+		    /// Queues the value, dropping the oldest once _maxLength values are held.
+		    /// </summary>
+		    public void Add(T value)
+		    {
+		        if (_queue.Count == _maxLength)
+		            _queue.Dequeue();
+		        _queue.Enqueue(value);
+		        lastValue = value;
+		    }
+
+		    public IEnumerator<T> GetEnumerator() => _queue.GetEnumerator();
+
+		    System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
 		}
 		internal class VolumeInfoItem
 		{

@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using System.Collections.Concurrent;
 using Newtonsoft.Json;
 using NinjaTrader.NinjaScript.DrawingTools;
-using FastCache.Services;
 
 using NinjaTrader.Gui.Chart;
 using System.Windows;
