@@ -105,6 +105,8 @@ namespace NinjaTrader.NinjaScript
 		public ISeries<double> Low { get; private set; }
 		public ISeries<double> Close { get; private set; }
 		public ISeries<double> Volume { get; private set; }
+		/// <summary>(High + Low + Close) / 3 of each bar.</summary>
+		public ISeries<double> Typical { get; private set; }
 		public ISeries<DateTime> Time { get; private set; }
 		public Series<double>[] Values { get; private set; }
 		public Series<double> Value { get { return Values[0]; } }
@@ -135,6 +137,7 @@ namespace NinjaTrader.NinjaScript
 			Low = new PriceSeries<double>(bars, i => bars.GetLow(i));
 			Close = new PriceSeries<double>(bars, i => bars.GetClose(i));
 			Volume = new PriceSeries<double>(bars, i => bars.GetVolume(i));
+			Typical = new PriceSeries<double>(bars, i => (bars.GetHigh(i) + bars.GetLow(i) + bars.GetClose(i)) / 3);
 			Time = new PriceSeries<DateTime>(bars, i => bars.GetTime(i));
 			Input = input ?? Close;
 			SetState(State.Configure);

@@ -62,6 +62,33 @@ namespace NinjaTrader.NinjaScript.Indicators
 			return CacheIndicator<MAX>(new MAX { Period = period }, input, ref cacheMAX);
 		}
 
+		public WMA WMA(ISeries<double> input, int period)
+		{
+			if (cacheWMA != null)
+				foreach (WMA cached in cacheWMA)
+					if (cached.Period == period && cached.EqualsInput(input))
+						return cached;
+			return CacheIndicator<WMA>(new WMA { Period = period }, input, ref cacheWMA);
+		}
+
+		public CMO CMO(ISeries<double> input, int period)
+		{
+			if (cacheCMO != null)
+				foreach (CMO cached in cacheCMO)
+					if (cached.Period == period && cached.EqualsInput(input))
+						return cached;
+			return CacheIndicator<CMO>(new CMO { Period = period }, input, ref cacheCMO);
+		}
+
+		public StdDev StdDev(ISeries<double> input, int period)
+		{
+			if (cacheStdDev != null)
+				foreach (StdDev cached in cacheStdDev)
+					if (cached.Period == period && cached.EqualsInput(input))
+						return cached;
+			return CacheIndicator<StdDev>(new StdDev { Period = period }, input, ref cacheStdDev);
+		}
+
 		public MIN MIN(ISeries<double> input, int period)
 		{
 			if (cacheMIN != null)

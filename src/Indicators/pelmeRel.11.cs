@@ -905,6 +905,41 @@ namespace NinjaTrader.NinjaScript.Indicators
 		EMA emafast;
 		obtadorPBPlotType lastgoodPlotType;
 		string _lastContextKey;
+
+		protected override void OnStateChange()
+		{
+			if (State == State.SetDefaults)
+			{
+				Name		= "pelmeRelPlots";
+				PlotType	= obtadorPBPlotType.close;
+				MALen		= 14;
+				AddPlot(new Stroke(Brushes.DodgerBlue, 2), PlotStyle.Line, "Value");
+				AddPlot(new Stroke(Brushes.Orange, 2), PlotStyle.Line, "Average");
+			}
+			else if (State == State.DataLoaded)
+				emafast = EMA(obtadorPBPlotValue, MALen);
+		}
+
+		/// <summary>
+		/// Reads this bar's value of PlotType through the accessor registered under contextKey;
+		/// before one is registered the value reads 0.
+		/// </summary>
+		protected override void OnBarUpdate()
+		{
+			if (_pb == null || _lastContextKey != contextKey)
+			{
+				_pb = pelmeRelCommon.GetAccessor(contextKey);
+				_lastContextKey = contextKey;
+			}
+			double value = _pb == null ? double.NaN : _pb.GetValue(PlotType, CurrentBar);
+			if (!double.IsNaN(value))
+			{
+				lastgoodPlotType = PlotType;
+				datacount++;
+			}
+			obtadorPBPlotValue[0]		= double.IsNaN(value) ? 0 : value;
+			obtadorPBPlotValueAvg[0]	= emafast[0];
+		}
 		#region Properties
 		/// <summary>
 		/// Values[0] and Values[1] follow the order in which plots were added, so that order must
@@ -960,6 +995,37 @@ namespace NinjaTrader.NinjaScript.Indicators
 		int _periodCounter;
 		int _lastBar;
 
+		protected override void OnStateChange()
+		{
+			if (State == State.SetDefaults)
+			{
+				Name		= "obtadorATRfast";
+				Period		= 14;
+				AddPlot(new Stroke(Brushes.DarkCyan, 2), PlotStyle.Line, "ATR");
+			}
+			else if (State == State.DataLoaded)
+				_lastBar = -1;
+		}
+
+		/// <summary>
+		/// Running average of the true range: ((n − 1) × previous ATR + true range) / n, with n
+		/// counting bars up to Period. E.g. Period 3, previous ATR 2, true range 5: (2 × 2 + 5) / 3 = 3.
+		/// </summary>
+		protected override void OnBarUpdate()
+		{
+			// The previous bar's ATR and the count are fixed on a bar's first call only.
+			if (_lastBar != CurrentBar)
+			{
+				_lastBar		= CurrentBar;
+				_periodCounter	= Math.Min(_periodCounter + 1, Period);
+				_Atr			= CurrentBar == 0 ? 0 : Value[1];
+			}
+			double trueRange = CurrentBar == 0
+				? High[0] - Low[0]
+				: Math.Max(Math.Abs(Low[0] - Close[1]), Math.Max(High[0] - Low[0], Math.Abs(High[0] - Close[1])));
+			Value[0] = ((_periodCounter - 1) * _Atr + trueRange) / _periodCounter;
+		}
+
 		#region Properties
 		[NinjaScriptProperty]
 		[Range(1, int.MaxValue)]
@@ -983,6 +1049,38 @@ namespace NinjaTrader.NinjaScript.Indicators
 		/// </summary>
 		Queue<double> _queue; // FIFO queue
 		int queueCount;
+
+		protected override void OnStateChange()
+		{
+			if (State == State.SetDefaults)
+			{
+				Name		= "GMA";
+				Period		= 14;
+				AddPlot(new Stroke(Brushes.Goldenrod, 2), PlotStyle.Line, "GMA");
+			}
+			else if (State == State.DataLoaded)
+				_queue = new Queue<double>();
+		}
+
+		/// <summary>
+		/// The geometric mean of the last Period inputs, kept as a running sum of logarithms: e.g.
+		/// Period 2 over 4 and 16 gives exp((ln 4 + ln 16) / 2) = 8. Fewer inputs are averaged
+		/// while the window fills.
+		/// </summary>
+		protected override void OnBarUpdate()
+		{
+			double logValue = Math.Log(Input[0]);
+			_queue.Enqueue(logValue);
+			sum += logValue;
+			queueCount++;
+			periodCount++;
+			if (queueCount > Period)
+			{
+				sum -= _queue.Dequeue();
+				queueCount--;
+			}
+			GmaValue[0] = Math.Exp(sum / queueCount);
+		}
 		#region Properties
 		[Range(1, int.MaxValue)]
 		[Display(Name = "Period", Order = 1, GroupName = "Parameters")]
@@ -1008,6 +1106,42 @@ namespace NinjaTrader.NinjaScript.Indicators
 		double dAlphaFast;
 		int dPrimePeriod;
 		int dVolatilityPeriod;
+
+		protected override void OnStateChange()
+		{
+			if (State == State.SetDefaults)
+			{
+				Name				= "VMA";
+				Period				= 9;
+				VolatilityPeriod	= 9;
+				AddPlot(new Stroke(Brushes.Goldenrod, 2), PlotStyle.Line, "VMA");
+			}
+			else if (State == State.Configure)
+			{
+				dPrimePeriod		= Period;
+				dVolatilityPeriod	= VolatilityPeriod;
+				dAlphaFast			= 2.0 / (1 + dPrimePeriod);
+				cmo					= CMO(Input, dVolatilityPeriod);
+			}
+		}
+
+		/// <summary>
+		/// An EMA whose alpha is scaled by |CMO| / 100: full speed when every move over the
+		/// volatility period went one way, none when the moves cancel. E.g. alpha 0.5, CMO 100,
+		/// input 12, previous 10: 0.5 × 12 + 0.5 × 10 = 11.
+		/// </summary>
+		protected override void OnBarUpdate()
+		{
+			if (CurrentBar == 0)
+			{
+				Value[0] = Input[0];
+				return;
+			}
+			// CMO reads NaN when no move at all is in its window; that scales alpha to zero.
+			double volatility	= double.IsNaN(cmo[0]) ? 0 : Math.Abs(cmo[0]) / 100;
+			double alpha		= dAlphaFast * volatility;
+			Value[0]			= alpha * Input[0] + (1 - alpha) * Value[1];
+		}
 
 		#region Properties
 		[NinjaScriptProperty]
@@ -1040,6 +1174,34 @@ namespace NinjaTrader.NinjaScript.Indicators
 		WMA wma_recycling;
 		int lastBar;
 
+		protected override void OnStateChange()
+		{
+			if (State == State.SetDefaults)
+			{
+				Name		= "HMA";
+				Period		= 21;
+				AddPlot(new Stroke(Brushes.Goldenrod, 2), PlotStyle.Line, "HMA");
+			}
+			else if (State == State.Configure)
+			{
+				hma_series		= new Series<double>(this);
+				wma_half		= WMA(Input, Period / 2);
+				wma_recycling	= WMA(Input, Period);
+				wma_sqrt		= WMA(hma_series, (int)Math.Sqrt(Period));
+			}
+		}
+
+		/// <summary>
+		/// WMA over the square root of Period of (2 × WMA(Period / 2) − WMA(Period)); zero until the
+		/// full WMA and then the smoothing window are filled.
+		/// </summary>
+		protected override void OnBarUpdate()
+		{
+			hma_series[0] = 2 * wma_half[0] - wma_recycling[0];
+			int firstFullBar = Period - 1 + (int)Math.Sqrt(Period) - 1;
+			Value[0] = CurrentBar < firstFullBar ? 0 : wma_sqrt[0];
+		}
+
 		#region Properties
 		/// <summary>
 		/// 2 is the least Period whose integer half is at least 1, and Range starts there.
@@ -1065,6 +1227,34 @@ namespace NinjaTrader.NinjaScript.Indicators
 		SMA sma;
 		int lastBar;
 
+		protected override void OnStateChange()
+		{
+			if (State == State.SetDefaults)
+			{
+				Name		= "CCI";
+				Period		= 14;
+				AddPlot(new Stroke(Brushes.Goldenrod, 2), PlotStyle.Line, "CCI");
+			}
+			else if (State == State.Configure)
+				sma = SMA(Typical, Period);
+		}
+
+		protected override void OnBarUpdate()
+		{
+			if (CurrentBar < Period - 1)
+			{
+				Value[0] = 0;
+				return;
+			}
+			double mean = sma[0];
+			double meanDeviation = 0;
+			for (int i = 0; i < Period; i++)
+				meanDeviation += Math.Abs(Typical[i] - mean);
+			meanDeviation /= Period;
+			// A window of equal typical prices has no deviation and reads 0.
+			Value[0] = meanDeviation == 0 ? 0 : (Typical[0] - mean) / (0.015 * meanDeviation);
+		}
+
 		#region Properties
 		[NinjaScriptProperty]
 		[Range(1, int.MaxValue)]
@@ -1087,6 +1277,34 @@ namespace NinjaTrader.NinjaScript.Indicators
 		StdDev stdDev;
 		double dValue;
 		int dWeight;
+
+		protected override void OnStateChange()
+		{
+			if (State == State.SetDefaults)
+			{
+				Name		= "Bollinger";
+				IsOverlay	= true;
+				NumStdDev	= 2;
+				Period		= 14;
+				AddPlot(new Stroke(Brushes.Goldenrod, 2), PlotStyle.Line, "Middle");
+				AddPlot(new Stroke(Brushes.Goldenrod, 2), PlotStyle.Line, "Upper");
+				AddPlot(new Stroke(Brushes.Goldenrod, 2), PlotStyle.Line, "Lower");
+			}
+			else if (State == State.Configure)
+			{
+				sma		= SMA(Input, Period);
+				stdDev	= StdDev(Input, Period);
+			}
+		}
+
+		protected override void OnBarUpdate()
+		{
+			double middle	= sma[0];
+			double width	= NumStdDev * stdDev[0];
+			Middle[0]		= middle;
+			Upper[0]		= middle + width;
+			Lower[0]		= middle - width;
+		}
 		#region Properties
 		[Browsable(false)]
 		[XmlIgnore]
@@ -1148,6 +1366,62 @@ namespace NinjaTrader.NinjaScript.Indicators
 		Series<double> rsiSeries;
 		int gsCounter;
 		int counter;
+		double avgUp, avgDn;
+
+		protected override void OnStateChange()
+		{
+			if (State == State.SetDefaults)
+			{
+				Name		= "RSI";
+				Period		= 14;
+				Smooth		= 3;
+				AddPlot(new Stroke(Brushes.DodgerBlue, 2), PlotStyle.Line, "RSI");
+				AddPlot(new Stroke(Brushes.Goldenrod, 2), PlotStyle.Line, "Avg");
+			}
+			else if (State == State.Configure)
+			{
+				gain		= new Series<double>(this);
+				loss		= new Series<double>(this);
+				upSeries	= SMA(gain, Period);
+				dnSeries	= SMA(loss, Period);
+				counter		= -1;
+			}
+		}
+
+		/// <summary>
+		/// Wilder's RSI: the first averages of gains and losses are simple averages over Period,
+		/// then each bar adds 1/Period of the new move. 50 until bar Period; Avg is the simple
+		/// average of the RSI over Smooth.
+		/// </summary>
+		protected override void OnBarUpdate()
+		{
+			if (CurrentBar == 0)
+			{
+				gain[0] = loss[0] = 0;
+				Default[0] = 50;
+				Avg[0] = SMA(Default, Smooth)[0];
+				return;
+			}
+			// The previous bar's averages are kept on a bar's first call only.
+			if (counter != CurrentBar)
+			{
+				prevDualUp	= avgUp;
+				prevDualDn	= avgDn;
+				counter		= CurrentBar;
+			}
+			double move	= Input[0] - Input[1];
+			gain[0]		= Math.Max(move, 0);
+			loss[0]		= Math.Max(-move, 0);
+			if (CurrentBar < Period)
+				Default[0] = 50;
+			else
+			{
+				avgUp = CurrentBar == Period ? upSeries[0] : (prevDualUp * (Period - 1) + gain[0]) / Period;
+				avgDn = CurrentBar == Period ? dnSeries[0] : (prevDualDn * (Period - 1) + loss[0]) / Period;
+				Default[0] = avgDn == 0 ? (avgUp == 0 ? 50 : 100) : 100 - 100 / (1 + avgUp / avgDn);
+			}
+			Avg[0] = SMA(Default, Smooth)[0];
+		}
 
 		/// <summary>
 		/// Avg is slot 1 and Default is slot 0, matching the order in which the plots were added.
