@@ -29,12 +29,66 @@ namespace NinjaTrader.NinjaScript.AddOns
                 double _value = 0;
                 double _factor = 0;
                 public readonly double[] Value;
+
+                /// <summary>
+                /// Factor 2 / (period + 1); Value[0] is the latest average and Value[1] the one before.
+                /// </summary>
+                public Ema(int period)
+                {
+                    _factor = 2.0 / (period + 1);
+                    _value = double.NaN;
+                    Value = new double[2];
+                }
+
+                /// <summary>
+                /// The first input seeds the average; each later one moves it by factor × the gap.
+                /// E.g. period 2 (factor 2/3): 0 then 3 gives 2.
+                /// </summary>
+                public double Update(double input)
+                {
+                    _value = double.IsNaN(_value) ? input : _value + _factor * (input - _value);
+                    Value[1] = Value[0];
+                    Value[0] = _value;
+                    return _value;
+                }
             }
 
             public class KalmanFilter
             {
                 private readonly double[] Kalman;
                 public readonly double[] Value;
+
+                /// <summary>
+                /// A one-dimensional filter: Kalman holds the estimate, its error variance and the
+                /// process and measurement noise. Value[0] is the latest estimate, Value[1] the one before.
+                /// </summary>
+                public KalmanFilter(double processNoise, double measurementNoise)
+                {
+                    Kalman = new[] { double.NaN, 1.0, processNoise, measurementNoise };
+                    Value = new double[2];
+                }
+
+                /// <summary>
+                /// The first input seeds the estimate; then the variance grows by the process noise,
+                /// gain = variance / (variance + measurement noise), the estimate moves by gain × the
+                /// gap and the variance shrinks by (1 − gain). E.g. noises 1 and 1: 0 then 4 gives
+                /// gain 2/3 and 8/3.
+                /// </summary>
+                public double Update(double input)
+                {
+                    if (double.IsNaN(Kalman[0]))
+                        Kalman[0] = input;
+                    else
+                    {
+                        Kalman[1] += Kalman[2];
+                        double gain = Kalman[1] / (Kalman[1] + Kalman[3]);
+                        Kalman[0] += gain * (input - Kalman[0]);
+                        Kalman[1] *= 1 - gain;
+                    }
+                    Value[1] = Value[0];
+                    Value[0] = Kalman[0];
+                    return Kalman[0];
+                }
             }
 
             public class Sma
@@ -42,6 +96,28 @@ namespace NinjaTrader.NinjaScript.AddOns
                 double _value = 0;
                 double _weight = 0;
                 public readonly double[] Value;
+
+                /// <summary>
+                /// Running (smoothed) average over period; Value[0] is the latest and Value[1] the one before.
+                /// </summary>
+                public Sma(int period)
+                {
+                    _weight = period;
+                    _value = double.NaN;
+                    Value = new double[2];
+                }
+
+                /// <summary>
+                /// The first input seeds the average; each later one replaces 1/period of it:
+                /// (average × (period − 1) + input) / period. E.g. period 3: 3 then 6 gives 4.
+                /// </summary>
+                public double Update(double input)
+                {
+                    _value = double.IsNaN(_value) ? input : (_value * (_weight - 1) + input) / _weight;
+                    Value[1] = Value[0];
+                    Value[0] = _value;
+                    return _value;
+                }
             }
         }
 

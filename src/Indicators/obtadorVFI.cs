@@ -64,6 +64,110 @@ namespace NinjaTrader.NinjaScript.Indicators
         private double scaledVFI;
         #endregion
 
+        protected override void OnStateChange()
+        {
+            if (State == State.SetDefaults)
+            {
+                Name                 = "obtadorVFI";
+                VFIPeriod            = 130;
+                Coef                 = 0.2;
+                VCoef                = 2.5;
+                SignalLength         = 5;
+                Smooth               = true;
+                algo_prettyname      = "VFI";
+                AddPlot(new Stroke(System.Windows.Media.Brushes.DodgerBlue, 2), PlotStyle.Line, "VFI");
+                AddPlot(new Stroke(System.Windows.Media.Brushes.Orange, 2), PlotStyle.Line, "VFISmoothed");
+            }
+            else if (State == State.Configure)
+            {
+                mf             = new Series<double>(this);
+                mfOsc          = new Series<double>(this);
+                // The cutoff follows the volatility of the log change of typical price over 30 bars.
+                STDev          = StdDev(mf, 30);
+                MF_MA          = new Sma(3);
+                mfOsc_smoothed = new Ema(SignalLength);
+            }
+            else if (State == State.DataLoaded)
+            {
+                // Registering here checks the ids against the registry, which throws outside it.
+                algoIndex = shared_indicator_id;
+                algoKey   = shared_indicator_id + "_" + shared_instrument_id;
+                obtadorIndicatorScoring.shared_iname[shared_indicator_id, shared_instrument_id] = algo_prettyname;
+                ind_score_algo = obtadorIndicatorScoring.Algos.GetOrAdd(algoKey, key => new obtadorIndicatorScoring.Algo
+                {
+                    id            = shared_indicator_id,
+                    instrument_id = shared_instrument_id,
+                    Name          = Name,
+                    PrettyName    = algo_prettyname
+                });
+                algoRegistered = true;
+            }
+        }
+
+        /// <summary>
+        /// Volume flow index: volume counts up when typical price rises by more than the cutoff
+        /// (Coef × 30-bar deviation of its log change × close), down when it falls by more, and is
+        /// capped at VCoef × the previous bar's volume average; VFI is the sum over VFIPeriod
+        /// divided by that average, smoothed over 3 bars when Smooth is set, and VFISmoothed its
+        /// EMA over SignalLength. Computed once per bar.
+        /// </summary>
+        protected override void OnBarUpdate()
+        {
+            htp = (High[0] + Low[0] + Close[0]) / 3;
+            cp  = Close[0];
+            if (CurrentBar == 0)
+            {
+                mf[0] = mfOsc[0] = 0;
+                VFI[0] = MF_MA.Update(0);
+                VFISmoothed[0] = mfOsc_smoothed.Update(VFI[0]);
+                return;
+            }
+            if (lastBar == CurrentBar)
+                return;
+            lastBar = CurrentBar;
+
+            ltp   = (High[1] + Low[1] + Close[1]) / 3;
+            inter = Math.Log(htp) - Math.Log(ltp);
+            mf[0] = inter;
+            FCo   = Coef * STDev[0] * cp;
+
+            double volumeAverage = SMA(Volume, VFIPeriod)[1];
+            mh = Math.Min(Volume[0], volumeAverage * VCoef);
+            double change = htp - ltp;
+            mfOsc[0] = change > FCo ? mh : change < -FCo ? -mh : 0;
+
+            double raw = volumeAverage == 0 ? 0 : SUM(mfOsc, VFIPeriod)[0] / volumeAverage;
+            lastVFIValue      = VFI[1];
+            lastSmoothedValue = VFISmoothed[1];
+            VFI[0]            = Smooth ? MF_MA.Update(raw) : raw;
+            VFISmoothed[0]    = mfOsc_smoothed.Update(VFI[0]);
+
+            // Above its signal line the bias is long, below it short; a change of bias is a signal.
+            int bias = VFI[0] > VFISmoothed[0] ? 1 : VFI[0] < VFISmoothed[0] ? -1 : 0;
+            if (bias != 0 && bias != BIAS)
+            {
+                signal        = bias;
+                lastSignalBar = CurrentBar;
+            }
+            BIAS      = bias;
+            scaledVFI = VFI[0] * Scale;
+
+            obtadorIndicatorScoring.shared_value[shared_indicator_id, shared_instrument_id]       = scaledVFI;
+            obtadorIndicatorScoring.shared_actualValue[shared_indicator_id, shared_instrument_id] = VFI[0];
+            obtadorIndicatorScoring.shared_iScore[shared_indicator_id, shared_instrument_id]      = BIAS;
+            obtadorIndicatorScoring.shared_iname[shared_indicator_id, shared_instrument_id]       = algo_prettyname;
+            ind_score_algo.priorValue        = lastVFIValue;
+            ind_score_algo.value0            = VFI[0];
+            ind_score_algo.value1            = VFISmoothed[0];
+            ind_score_algo.currentBar        = CurrentBar;
+            ind_score_algo.IsBIASChangeBar   = ind_score_algo.BIAS != BIAS;
+            if (ind_score_algo.IsBIASChangeBar)
+                ind_score_algo.BIASLastChangeBar = CurrentBar;
+            ind_score_algo.BIAS              = BIAS;
+            ind_score_algo.BIASLastBar       = CurrentBar;
+            ind_score_algo.last_signal       = signal;
+        }
+
         #region Algo Logging properties:
         /// <summary>
         /// The range 0 to 80 keeps this id inside the 101 rows of the shared registry arrays.
