@@ -13,6 +13,7 @@ using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
 using System.Windows.Media;
 using System.Xml.Serialization;
+using NinjaTrader.Gui;
 using NinjaTrader.NinjaScript.AddOns;
 #endregion
 
@@ -126,7 +127,11 @@ namespace NinjaTrader.NinjaScript.Indicators
         /// chart.
         /// </summary>
         [Browsable(false)]
-        public string AB1ChartMarkerBrushSerialize { get; set; }
+        public string AB1ChartMarkerBrushSerialize
+        {
+        	get { return Serialize.BrushToString(AB1ChartMarkerBrush); }
+        	set { AB1ChartMarkerBrush = Serialize.StringToBrush(value); }
+        }
         /// <summary>
         /// No Range is set, so the grid accepts any float here. Order 59 places it between the
         /// brush (58) and the above/below choice (60).
@@ -222,7 +227,11 @@ namespace NinjaTrader.NinjaScript.Indicators
         /// Hidden from the grid but still serialized, like AB1ChartMarkerBrushSerialize.
         /// </summary>
         [Browsable(false)]
-        public string AB2ChartMarkerBrushSerialize { get; set; }
+        public string AB2ChartMarkerBrushSerialize
+        {
+        	get { return Serialize.BrushToString(AB2ChartMarkerBrush); }
+        	set { AB2ChartMarkerBrush = Serialize.StringToBrush(value); }
+        }
         /// <summary>
         /// No Range here either, so any float value passes the grid.
         /// </summary>

@@ -391,10 +391,14 @@ namespace NinjaTrader.NinjaScript.Indicators
 
         /// <summary>
         /// Hidden by Browsable(false) yet public and not XmlIgnore, so XmlSerializer includes it;
-        /// as an auto-property it neither reads nor writes the Brush above.
+        /// it reads and writes the Brush above as a string.
         /// </summary>
         [Browsable(false)]
-        public string TrappedBuyersSellersBrushSerialize { get; set; }
+        public string TrappedBuyersSellersBrushSerialize
+        {
+        	get { return Serialize.BrushToString(TrappedBuyersSellersBrush); }
+        	set { TrappedBuyersSellersBrush = Serialize.StringToBrush(value); }
+        }
 
         /// <summary>
         /// Ratio and the next setting both use Order 5, so their relative position is not set by
@@ -508,10 +512,14 @@ namespace NinjaTrader.NinjaScript.Indicators
 
         /// <summary>
         /// Public and not XmlIgnore, so XmlSerializer writes it, while Browsable(false) hides it;
-        /// it is not derived from the Brush above in these declarations.
+        /// it is the Brush above as a string.
         /// </summary>
         [Browsable(false)]
-        public string showBuySellMarkersSELLBrushSerialize { get; set; }
+        public string showBuySellMarkersSELLBrushSerialize
+        {
+        	get { return Serialize.BrushToString(showBuySellMarkersSELLBrush); }
+        	set { showBuySellMarkersSELLBrush = Serialize.StringToBrush(value); }
+        }
 
 
 
@@ -527,7 +535,11 @@ namespace NinjaTrader.NinjaScript.Indicators
         /// Serializable companion of the BUY brush, hidden from the grid.
         /// </summary>
         [Browsable(false)]
-        public string showBuySellMarkersBUYBrushSerialize { get; set; }
+        public string showBuySellMarkersBUYBrushSerialize
+        {
+        	get { return Serialize.BrushToString(showBuySellMarkersBUYBrush); }
+        	set { showBuySellMarkersBUYBrush = Serialize.StringToBrush(value); }
+        }
 
 
         /// <summary>

@@ -325,7 +325,11 @@ namespace NinjaTrader.NinjaScript.Indicators
 		/// property, so XmlSerializer still includes it.
 		/// </summary>
 		[Browsable(false)]
-		public string DataGridPaceOfTapesecondsBrushSerialize { get; set; }
+		public string DataGridPaceOfTapesecondsBrushSerialize
+		{
+			get { return Serialize.BrushToString(DataGridPaceOfTapesecondsBrush); }
+			set { DataGridPaceOfTapesecondsBrush = Serialize.StringToBrush(value); }
+		}
 
 		/// <summary>
 		/// Toggle with no NinjaScriptProperty, unlike the candle variant below.
