@@ -277,7 +277,7 @@ namespace NinjaTrader.NinjaScript.Indicators
         public class NewsEvent
         {
             /// <summary>
-            /// date and time are raw strings. EventTimeUtc joins them with a trailing "UTC" and
+            /// date and time are raw strings. EventTimeUtc joins them, reads them as UTC and
             /// parses them again on every read, so a malformed value throws FormatException when
             /// the property is read, not when it is deserialised.
             /// </summary>
@@ -291,7 +291,8 @@ namespace NinjaTrader.NinjaScript.Indicators
             /// Gets the date and time in UTC for the event.
             /// This property converts the string representation of the date and time in UTC to a DateTime object.
             /// </summary>
-            public DateTime EventTimeUtc => DateTime.Parse($"{date} {time} UTC");
+            public DateTime EventTimeUtc => DateTime.Parse($"{date} {time}", System.Globalization.CultureInfo.InvariantCulture,
+                System.Globalization.DateTimeStyles.AssumeUniversal | System.Globalization.DateTimeStyles.AdjustToUniversal);
             /// <summary>
             /// Parses datetime_utc, not date and time, so it can disagree with EventTimeUtc when
             /// the two sources differ; a null datetime_utc makes DateTime.Parse throw
@@ -799,6 +800,11 @@ namespace NinjaTrader.NinjaScript.Indicators
         where TKey : IComparable<TKey>
         {
             private readonly Func<T, TKey> _selector;
+
+            public KeyComparer(Func<T, TKey> selector)
+            {
+                _selector = selector;
+            }
 
              /// <summary>
              /// Two nulls compare equal, a null x sorts first and a null y sorts last; only

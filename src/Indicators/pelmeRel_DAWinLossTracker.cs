@@ -122,6 +122,14 @@ namespace NinjaTrader.NinjaScript.Indicators
             double _atr;
             int DAMaxTradeTimeMinutes;
 
+            public DAWinLossTracker(Dictionary<int, BarObject> barObjects, Func<int, int, double, double, int, double, int, int, string, double, bool, double, double, TradeOutcome> getBothOutcomes, string tradeLogFilePath)
+            {
+                this.barObjects = barObjects;
+                this.getBothOutcomes = getBothOutcomes;
+                this.tradeLogFilePath = tradeLogFilePath;
+                lockObj = new object();
+            }
+
             // --- Additional public properties for your custom metrics ---
 
             // 1) Breakeven conversion opportunities:
