@@ -115,6 +115,7 @@ namespace NinjaScripts.Tests
 		public void WinLossStatisticsComeFromCompletedTrades()
 		{
 			var tracker = new pelmeRel.DAWinLossTracker(new Dictionary<int, pelmeRel.BarObject>(), null, null);
+			tracker.BreakEvenPoints = 12;
 			tracker.completedTrades.AddRange(new[] { Trade(300, true, 4, 320), Trade(-150, false, 2, 10), Trade(0, false, 6, 30), Trade(50, true, 8, 60) });
 
 			Assert.Equal(4, tracker.TradeCount);
@@ -126,7 +127,7 @@ namespace NinjaScripts.Tests
 			Assert.Equal(200, tracker.TotalProfit);
 			Assert.Equal(350 / 150.0, tracker.ProfitFactor, 10);
 			Assert.Equal(1, tracker.BreakevenConversionRate);
-			Assert.Equal(0, tracker.TotalSavedLosses);
+			Assert.Equal(12, tracker.TotalSavedLosses);
 			Assert.Equal(5, tracker.AvgDuration);
 			Assert.Equal(105, tracker.AvgMFE);
 		}

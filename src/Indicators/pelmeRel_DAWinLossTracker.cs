@@ -190,10 +190,10 @@ namespace NinjaTrader.NinjaScript.Indicators
                     foreach (var t in completedTrades)
                     {
                         // The tests keep only non-winning trades with PnL exactly 0, and each adds
-                        // 0 + |0|, so the total stays 0 with the current threshold.
+                        // 0 + |BreakEvenPoints|, the loss it was saved from.
                         if (!t.IsWin && Math.Abs(t.PnL) <= DABreakEven && t.PnL >= DABreakEven)
                         {
-                            saved += (t.PnL + Math.Abs(DABreakEven)); 
+                            saved += (t.PnL + Math.Abs(BreakEvenPoints)); 
                         }
                     }
                     return saved;
