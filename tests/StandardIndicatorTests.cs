@@ -67,6 +67,8 @@ namespace NinjaScripts.Tests
 		{
 			// Warm-up bars count as no movement; bar 4 sums up 2 and down 1: 100 × 1 / 3.
 			Near(new[] { 0, 0, 100, 0, 100 / 3.0 }, HostRun.Closes(new CMO { Period = 2 }, 10, 11, 12, 11, 13).First());
+			// A window with no move gives 0, not 0 / 0.
+			Near(new double[] { 0, 0, 0, 0 }, HostRun.Closes(new CMO { Period = 2 }, 10, 10, 10, 10).First());
 		}
 
 		[Fact]

@@ -40,8 +40,8 @@ namespace NinjaTrader.NinjaScript.Indicators
 				Period										= 14;
 					
 				AddPlot(new Stroke(Brushes.DodgerBlue, 2), PlotStyle.Line, "Values");
-				AddLine(Brushes.PaleVioletRed, 30, "Oversold");
-				AddLine(Brushes.YellowGreen, -30, "Overbought");
+				AddLine(Brushes.PaleVioletRed, -30, "Oversold");
+				AddLine(Brushes.YellowGreen, 30, "Overbought");
 			}
 			else if (State == State.Configure)
 			{
@@ -92,8 +92,8 @@ namespace NinjaTrader.NinjaScript.Indicators
 			double sum1	= cmoSum1[0];
 			double sum2	= cmoSum2[0];
 
-			// E.g. up total 30, down total 10: 100 × 20 / 40 = 50.
-			Value[0] = 100 * (sum2 - sum1) / (sum2 + sum1);		
+			// E.g. up total 30, down total 10: 100 × 20 / 40 = 50; a window with no move gives 0.
+			Value[0] = sum2 + sum1 == 0 ? 0 : 100 * (sum2 - sum1) / (sum2 + sum1);		
 			cmotLastBar = CurrentBar;
 		}
 

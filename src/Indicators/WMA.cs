@@ -28,7 +28,7 @@ namespace NinjaTrader.NinjaScript.Indicators
 		private double	summation_of_weight_and_price;
 		private double	temp_series;
 		private double	weight_summation;
-		private int		wmaLastBar;
+		private int		wmaLastBar = -1;
 		
 		protected override void OnStateChange()
 		{

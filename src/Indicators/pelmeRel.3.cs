@@ -556,7 +556,7 @@ namespace NinjaTrader.NinjaScript.Indicators
         public bool showBuySellMarkersAsTriangles { get; set; }
 
         [Display(Name = "Voice alert", Description = "Speaks this text when the alert is triggered", Order = 30, GroupName = "Trade aids - algo")]
-        public bool showBuySellMarkersVoiceAlert { get; set; }
+        public string showBuySellMarkersVoiceAlert { get; set; }
 
         /// <summary>
         /// A full path and file name held as text; nothing here checks it.
@@ -587,10 +587,10 @@ namespace NinjaTrader.NinjaScript.Indicators
         /// then this entry, last although it is declared third.
         /// </summary>
         [Display(Name = "Re-arm alert after X second", Order = 5, GroupName = "Trade aids - divergence algo")]
-        public bool showDivergenceRearmSeconds { get; set; }
+        public int showDivergenceRearmSeconds { get; set; }
 
         [Display(Name = "Voice alert", Description = "speaks this text when the alert triggers", Order = 3, GroupName = "Trade aids - divergence algo")]
-        public bool showDivergenceVoiceAlert { get; set; }
+        public string showDivergenceVoiceAlert { get; set; }
 
         /// <summary>
         /// Order 4 places it just after Voice alert at 3; it is a path string with no check.

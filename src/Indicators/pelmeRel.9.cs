@@ -428,7 +428,7 @@ namespace NinjaTrader.NinjaScript.Indicators
                 // For upper trend: how much it dropped from peak before/during trend
                 public double MaxAdverseExcursion => Regime == MarketRegime.UpperTrend
                     ? StartPrice - MinPrice
-                    : MaxPrice - EndPrice;
+                    : MaxPrice - StartPrice;
 
                 // Max favorable excursion = best profit in the trend direction
                 // For upper trend: how much it rose from start to peak

@@ -61,8 +61,8 @@ namespace NinjaTrader.NinjaScript.Indicators
 		    // Standard deviation of tree predictions (measure of uncertainty)
 		    public float StandardDeviation { get; set; }
 		    // Prediction interval (95% confidence interval)
-		    public float LowerBound95 { get; }
-		    public float UpperBound95 { get; }
+		    public float LowerBound95 { get; set; }
+		    public float UpperBound95 { get; set; }
 		    public float Prediction { get; set; }
 		    public int TreeCount { get; set; }
 		}

@@ -496,13 +496,13 @@ namespace NinjaTrader.NinjaScript.Indicators
 		/// NinjaTrader key instead of the default grid editor.
 		/// </summary>
 		[PropertyEditor("NinjaTrader.Gui.Tools.TimeEditorKey")]
-		[Display(Name = "Initial balance end time", GroupName = "Sessions", Order = 200)]
+		[Display(Name = "Initial balance start time", GroupName = "Sessions", Order = 200)]
 		public  DateTime SessionIBStart
 		{ get; set; }
 
 
 		[PropertyEditor("NinjaTrader.Gui.Tools.TimeEditorKey")]
-		[Display(Name = "Initial balance start time", GroupName = "Sessions", Order = 210)]
+		[Display(Name = "Initial balance end time", GroupName = "Sessions", Order = 210)]
 		public  DateTime SessionIBEnd
 		{ get; set; }
 
