@@ -222,7 +222,7 @@ namespace NinjaTrader.NinjaScript.Indicators
         private const float npdFadeThreshold     = 3f;
         private const float expansionThreshold   = 1.7f;
 
-		// Tunables (defaults are sensible; keep as constants so zero API noise)
+		// Tunables
 		private const double ENSEMBLE_FAR_WEIGHT          = 0.30;  // max influence of Sobolev on ensemble
 		private const double REGIME_BOOST                 = 0.25;  // strong nudge if Regime is Trend/Range
 		private const double CONFIRMATION_WEIGHT          = 0.12;  // per-model confirmation push
@@ -289,13 +289,13 @@ namespace NinjaTrader.NinjaScript.Indicators
 		private MarketState lastStateSeenLT = MarketState.Unknown;
 		private int currentStateRunLength = 0;
 
-		// Sinagal smoothing state
+		// Signal smoothing state
 		double rfCBiasSmooth = 0.0;
 		double rf2BiasSmooth = 0.0;
 		double rfBiasSmooth  = 0.0;
 		
 		
-		// -------- Global / singletons (kept as-is) --------
+		// -------- Global / singletons --------
 		private MLstatus mlstatus_global;
 
 		// -------- Instance state and singletons --------
@@ -387,7 +387,7 @@ namespace NinjaTrader.NinjaScript.Indicators
 		AccuracyMarkovModel markov   = new AccuracyMarkovModel();
 		AccuracyMarkovModel markovrfc   = new AccuracyMarkovModel();
 		AccuracyMarkovModel markovrf2   = new AccuracyMarkovModel();
-		// -------- Model hyperparameters (from your inputs) --------
+		// -------- Model hyperparameters --------
 		static int ml_numTrees = 25;
 
 		// Mostly categorical inputs (rfC)
@@ -449,7 +449,7 @@ namespace NinjaTrader.NinjaScript.Indicators
 		/// </summary>
 		private long _cacheFromCacheCounter;
 		private long _cacheRenderCounter;
-		private dn _textCache;
+		private TextCache _textCache;
 	
 		
 		private NinjaTrader.Gui.Chart.ChartScale chartScale;
@@ -1433,7 +1433,7 @@ namespace NinjaTrader.NinjaScript.Indicators
 
         private string _gwLastError;
 
-        // NEW: Retry tracking
+        // Retry tracking
         private int _llmRetryCount = 0;
 
         private bool _isStaleCache = false;
@@ -1444,7 +1444,7 @@ namespace NinjaTrader.NinjaScript.Indicators
 
 		ConsolidationTracker consTracker;
 
-		#region Imbalances(New - 10 September 2025)
+		#region Imbalances
 		/// <summary>
 		/// Sets of double prices use exact equality, the same rule as the price-keyed dictionaries;
 		/// both sets are null until created.
@@ -1476,9 +1476,9 @@ namespace NinjaTrader.NinjaScript.Indicators
         float currentCloseToClose;   // in ticks 
 
 		// momentum memory
-		float DA_combinedConfidence30Percentile = 1f;  // 30th percentile; change to .80f if you want top 20%
-		float DA_combinedConfidence50Percentile = 1f;  // 50th percentile; change to .80f if you want top 20%
-		float DA_combinedConfidence80Percentile = 1f;  // 80th percentile; change to .80f if you want top 20%
+		float DA_combinedConfidence30Percentile = 1f;  // 30th percentile
+		float DA_combinedConfidence50Percentile = 1f;  // 50th percentile
+		float DA_combinedConfidence80Percentile = 1f;  // 80th percentile
 		
 		int barsUp;
 		int barsDown;
@@ -1499,7 +1499,7 @@ namespace NinjaTrader.NinjaScript.Indicators
 		TandSitem[] TandSitemsArray;
 		
 		// Performance optimization: Reusable VolumeInfoItem objects to reduce allocations
-		#region reducinfg GC and VolumeInfo allocations
+		#region Reducing GC and VolumeInfo allocations
 		VolumeInfoItem volumeInfoItemTH;
 		VolumeInfoItem volumeInfoItemTH_session;
 		#endregion
@@ -1576,7 +1576,7 @@ namespace NinjaTrader.NinjaScript.Indicators
         #endregion
 
         #region HMM
-        // Per-instance (was static)
+        // Per-instance
         private int _prevState = -1;                 // -1 → uninitialized
         private double _statePersistence = 0.70;
         private double _prevV1 = 0.0, _prevV2 = 0.0, _prevV3 = 0.0;

@@ -79,7 +79,7 @@ namespace NinjaTrader.NinjaScript.Indicators
             /// Bar records keyed by int; readonly fixes the dictionary reference, but its entries
             /// can still change.
             /// </summary>
-            private readonly Dictionary<int, BarObject> barObjects; // Access to barObjects from your indicator
+            private readonly Dictionary<int, BarObject> barObjects; // the indicator's bar objects
             /// <summary>
             /// A delegate taking thirteen arguments and returning a TradeOutcome; several
             /// neighbouring arguments share a type, so swapping them still compiles.
@@ -112,7 +112,7 @@ namespace NinjaTrader.NinjaScript.Indicators
             public int TradeCountLong; // For debugging or logging
             public int TradeCountShort; // Counter for short trades
 
-            // log file path if you want raw logging
+            // log file path for raw logging
             private readonly string tradeLogFilePath;
             private int lastCurrentBar = 0; 
             private int lastBias = 0; // 1 = bullish, -1 = bearish
@@ -130,9 +130,9 @@ namespace NinjaTrader.NinjaScript.Indicators
                 lockObj = new object();
             }
 
-            // --- Additional public properties for your custom metrics ---
+            // --- Custom metrics ---
 
-            // 1) Breakeven conversion opportunities:
+            // Breakeven conversion opportunities:
             //    A "conversion opportunity" might be defined as a losing trade that lost 
             //    <= BreakEvenThreshold in absolute value. That means it might have been saved 
             //    if the trade had been lasting longer, for example.
@@ -147,7 +147,7 @@ namespace NinjaTrader.NinjaScript.Indicators
                 }
             }
 
-            // 2) The #/% of those near-breakeven trades that actually became true wins.
+            // The #/% of those near-breakeven trades that actually became true wins.
             public int BreakevenConversions
             {
                 get
@@ -163,7 +163,7 @@ namespace NinjaTrader.NinjaScript.Indicators
                 }
             }
 
-            // 3) The ratio of near-breakeven trades that converted:
+            // The ratio of near-breakeven trades that converted:
             public double BreakevenConversionRate
             {
                 get
@@ -177,7 +177,7 @@ namespace NinjaTrader.NinjaScript.Indicators
                 }
             }
 
-            // 4) The total points or monetary value “saved” by these conversions:
+            // The total points or monetary value “saved” by these conversions:
             //    Summation of (PnL at final state) - (-BreakEvenPoints) for converted trades.
             public double TotalSavedLosses
             {
@@ -199,7 +199,7 @@ namespace NinjaTrader.NinjaScript.Indicators
                     return saved;
                 }
             }
-            // 1. Trades that are winners OR near-breakeven
+            // Trades that are winners OR near-breakeven
             public double WinRateIncludingBreakeven
             {
                 get
@@ -211,7 +211,7 @@ namespace NinjaTrader.NinjaScript.Indicators
                     return (Wins + breakeven) / (double)TradeCount;
                 }
             }
-            // 1. how many trades evaluated to the new definition of zero!
+            // How many trades evaluated to the new definition of zero!
             public int Breakevens
             {
                 get
@@ -221,8 +221,7 @@ namespace NinjaTrader.NinjaScript.Indicators
                     return completedTrades.Count(t => Math.Abs(t.PnL) <= DABreakEven);
                 }
             }
-            // 2. How many trades had PnL > 0?
-            //    If you're strictly using pnL>0 to mean a “winning trade,” do this:
+            // How many trades are flagged as wins
             public int Wins
             {
                 // Counts the IsWin flag, not the sign of PnL, so it matches positive PnL only as
@@ -231,10 +230,7 @@ namespace NinjaTrader.NinjaScript.Indicators
             }
 
 
-            // 3. How many trades had PnL <= 0?
-            //    Typically, these are losing/breakeven trades. If you want 
-            //    to differentiate “strictly losing” vs “breakeven,” we can do it.
-            //    Below, “Losses” includes anything not > 0 (i.e., <= 0).
+            // How many trades are not flagged as wins (losing and breakeven trades)
             public int Losses
             {
                 // The complement of Wins over the same list, so Wins + Losses always equals
@@ -242,10 +238,10 @@ namespace NinjaTrader.NinjaScript.Indicators
                 get { return completedTrades.Count(t => !t.IsWin); }
             }
 
-            // 4. Number of trades overall
+            // Number of trades overall
             public int TradeCount => completedTrades.Count;
 
-            // 5. Total Profit (Net P/L = sum of wins - sum of losses, 
+            // Total Profit (Net P/L = sum of wins - sum of losses, 
             //    or sum of all PnL).
             public double TotalProfit
             {
@@ -258,7 +254,7 @@ namespace NinjaTrader.NinjaScript.Indicators
                 get { return completedTrades.Where(t => t.PnL > 0).Sum(t => t.PnL); }
             }
 
-            // If your code calls it LossSum, it means the total of negative PnL trades:
+            // The total of negative PnL trades:
             public double LossSum
             {
                 get { return completedTrades.Where(t => t.PnL < 0).Sum(t => t.PnL); }
@@ -275,7 +271,7 @@ namespace NinjaTrader.NinjaScript.Indicators
                 }
             }
 
-            // 6. Win Rate
+            // Win Rate
             public double WinRate
             {
                 get
@@ -285,7 +281,7 @@ namespace NinjaTrader.NinjaScript.Indicators
                 }
             }
 
-            // 5. -------------------------------------------------------
+            // --------------------------------------------------------
             // AvgDuration
             // ----------------------------------------------------------
             public double AvgDuration
@@ -335,7 +331,7 @@ namespace NinjaTrader.NinjaScript.Indicators
                 }
             }
 
-            // 6. Max Drawdown
+            // Max Drawdown
             public double MaxDrawdown
             {
                 // Returns the stored maxDrawdown field as is, unlike the other statistics, which

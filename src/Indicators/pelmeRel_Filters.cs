@@ -140,7 +140,7 @@ namespace NinjaTrader.NinjaScript.Indicators
         /// </summary>
         public class TradingFilter
         {
-            #region constraints
+            #region Constants
 
             // Constants
             private const int BreakoutMemoryBars = 500; // How many bars to check back for breakouts
@@ -562,7 +562,7 @@ namespace NinjaTrader.NinjaScript.Indicators
         }
 
         #endregion
-        #region Uki3s
+        #region Ukf3s
 
         /// <summary>
         /// A 3-state UKF that tracks:
@@ -725,7 +725,7 @@ namespace NinjaTrader.NinjaScript.Indicators
         // Rolling performance tracking for an expert
         public class ExpertPerformance
         {
-            private const int ROLLING_WINDOW = 150; // however many predictions you want to track
+            private const int ROLLING_WINDOW = 150; // how many predictions are tracked
             /// <summary>
             /// This queue is public, so outside code can read or alter the hit-and-miss history
             /// directly. Queue&lt;T&gt; has no size limit of its own, so the 150-entry window is
@@ -896,7 +896,7 @@ namespace NinjaTrader.NinjaScript.Indicators
         }
 
         #endregion
-        #region chat
+        #region DeltaBars
 
         /// <summary>
         /// Values are floats, so prices keep about seven significant digits, and each bar carries
@@ -948,7 +948,7 @@ namespace NinjaTrader.NinjaScript.Indicators
         }
 
         #endregion
-        #region KalmanFilter1D2
+        #region KalmanFilter2D
         /// <summary>
         /// A two-state tracker of position and velocity, with covariance array P and fixed Q, R and
         /// dt. Position and Velocity can be read by anyone but are set only inside the class.
@@ -968,7 +968,7 @@ namespace NinjaTrader.NinjaScript.Indicators
             public double Velocity { get; private set; }
         }
         #endregion
-        #region bias
+        #region CorrectedKalmanFilter
         /// <summary>
         /// Keeps its 2x2 covariance as four scalars (_p11, _p12, _p21, _p22) instead of an array.
         /// The noise levels _q and _r are readonly.
@@ -994,7 +994,7 @@ namespace NinjaTrader.NinjaScript.Indicators
             public double Velocity => _v; // Use Kalman estimate for Velocity
         }
         #endregion
-        #region GDEMA2
+        #region obtadorDEMA
 
         /// <summary>
         /// State for a double EMA. A DEMA is conventionally twice an EMA minus the EMA of that EMA,
@@ -1012,7 +1012,7 @@ namespace NinjaTrader.NinjaScript.Indicators
             /// A readonly queue reference. With no initializer, it is null unless a constructor
             /// creates it.
             /// </summary>
-            private readonly Queue<double> _window; // for your 'smaSeed' approach
+            private readonly Queue<double> _window; // inputs that seed the averages with an SMA
             private double lastInput;
 
             // The final DEMA value

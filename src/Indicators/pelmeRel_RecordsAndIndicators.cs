@@ -44,10 +44,10 @@ namespace NinjaTrader.NinjaScript.Indicators
 {
 	public partial class pelmeRel : Indicator, IProfileBarsAccessor
 	{
-		// ====================================================1
+		// ====================================================
 		//  Neural Network Classifier for Trading Signals
 		//  No external dependencies - pure C# implementation
-		// ====================================================1
+		// ====================================================
 		public class NeuralNetworkClassifier
 		{
 			// Network architecture
@@ -324,7 +324,7 @@ namespace NinjaTrader.NinjaScript.Indicators
 		/// <summary>
 		/// Cache of laid-out text for rendering.
 		/// </summary>
-		private class dn { }
+		private class TextCache { }
 
 		/// <summary>
 		/// The two directional-movement series a Calibrator reads as predictions and outcomes.
@@ -507,7 +507,7 @@ namespace NinjaTrader.NinjaScript.Indicators
 			public float Score_short;
 			public MarketBias overallBias;
 
-			#region #ADG7	
+			#region Scores and calibrated moves
 			public float BiasScore;
 			public float MoveScoreNear;
 			public float MoveScoreFar;
