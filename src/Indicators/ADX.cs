@@ -74,20 +74,20 @@ namespace NinjaTrader.NinjaScript.Indicators
             }
 
             // generate instantaneous +di and -di
-            double temp1 = High[0] - High[1];
-            double temp2 = Low[1] - Low[0];
+            double upMove = High[0] - High[1];
+            double downMove = Low[1] - Low[0];
             // True range is the largest of the bar's range and the gaps from the prior close to
             // this high and low; e.g. High 105, Low 101, prior close 102 gives max(1, 4, 3) = 4.
             double trueRange = Math.Max(Math.Abs(Low[0] - Close[1]), Math.Max(High[0] - Low[0], Math.Abs(High[0] - Close[1])));
 
             // Only the larger move counts, and only if positive; equal moves leave both at zero.
-            if (temp1 > temp2 && temp1 > 0)
-                dm[0] = temp1;
+            if (upMove > downMove && upMove > 0)
+                dm[0] = upMove;
             else
                 dm[0] = 0;
     	
-            if (temp2 > temp1 && temp2 > 0)
-                dp[0] = temp2;
+            if (downMove > upMove && downMove > 0)
+                dp[0] = downMove;
             else
                 dp[0] = 0;
     	
@@ -104,11 +104,11 @@ namespace NinjaTrader.NinjaScript.Indicators
     	
             // generate adx
             if (CurrentBar > 1)
-                Value[0] = (Period * Value[1] + 100 * (diDiffAbs[0] / (diSum[0] == 0 ? 1 : diSum[0]))) / (double)(Period + 1);
+                Value[0] = (Period * Value[1] + 100 * (diDiffAbs[0] / (diSum[0] == 0 ? 1 : diSum[0]))) / (Period + 1);
             else
             {
                 // get our first adx bar
-                double tempHighest = 0;
+                double ratioSum = 0;
                 // Bar 1 seeds the plot: the loop stops once i + 1 passes CurrentBar, so it adds
                 // only bar 1's ratio, yet the division below still uses Period; with Period 14 a
                 // ratio of 0.5 seeds 100 × 0.5 / 14 ≈ 3.57.
@@ -116,9 +116,9 @@ namespace NinjaTrader.NinjaScript.Indicators
                 {
                     if (i+1 > CurrentBar)
                         break;
-                    tempHighest += diDiffAbs[i] / (diSum[i] == 0 ? 1 : diSum[i]);
+                    ratioSum += diDiffAbs[i] / (diSum[i] == 0 ? 1 : diSum[i]);
                 }
-                Value[0] = (100 * tempHighest) / Period;
+                Value[0] = (100 * ratioSum) / Period;
             }
         }
 

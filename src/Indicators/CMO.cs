@@ -27,8 +27,8 @@ namespace NinjaTrader.NinjaScript.Indicators
 	public class CMO : Indicator
 	{
 		private Series<double> cmodown, cmoup;
-		private SUM cmoSum1, cmoSum2;
-		private int cmotLastBar;
+		private SUM cmoDownSum, cmoUpSum;
+		private int cmoLastBar;
 
 		protected override void OnStateChange()
 		{
@@ -49,8 +49,8 @@ namespace NinjaTrader.NinjaScript.Indicators
 				cmoup		= new Series<double>(this);
 				// SUM reads these series as they fill, so cmodown and cmoup must be written on
 				// every bar, warm-up included.
-				cmoSum1		= SUM(cmodown, Period);
-				cmoSum2		= SUM(cmoup, Period);
+				cmoDownSum	= SUM(cmodown, Period);
+				cmoUpSum	= SUM(cmoup, Period);
 			}
 		}
 
@@ -67,7 +67,7 @@ namespace NinjaTrader.NinjaScript.Indicators
 
 			// Moves are stored once per bar; a later call on the same bar keeps the first values
 			// and only recomputes the plot.
-			if (cmotLastBar != CurrentBar) 
+			if (cmoLastBar != CurrentBar) 
 			{
 				if (CurrentBar == 0) 
 					return;
@@ -89,12 +89,12 @@ namespace NinjaTrader.NinjaScript.Indicators
 				}
 			}
 
-			double sum1	= cmoSum1[0];
-			double sum2	= cmoSum2[0];
+			double down	= cmoDownSum[0];
+			double up	= cmoUpSum[0];
 
 			// E.g. up total 30, down total 10: 100 × 20 / 40 = 50; a window with no move gives 0.
-			Value[0] = sum2 + sum1 == 0 ? 0 : 100 * (sum2 - sum1) / (sum2 + sum1);		
-			cmotLastBar = CurrentBar;
+			Value[0] = up + down == 0 ? 0 : 100 * (up - down) / (up + down);		
+			cmoLastBar = CurrentBar;
 		}
 
 		#region Properties

@@ -67,11 +67,11 @@ namespace NinjaTrader.NinjaScript.Indicators
 				double sumSqr				= SMA(inputSquared, Period)[0]*Period;
 				// Variance as (Σx² − (Σx)² / N) / N; e.g. inputs 1, 2, 3 with Period 3: (14 − 36 /
 				// 3) / 3 ≈ 0.667, square root ≈ 0.816.
-				double temp					= (sumSqr-(sum*sum)/Period)/Period;
+				double variance				= (sumSqr-(sum*sum)/Period)/Period;
 
 			    // Math.Max clips small negative variances from rounding to zero before the square
 			    // root.
-			    Value[0]					= Math.Sqrt(Math.Max(0, temp));
+			    Value[0]					= Math.Sqrt(Math.Max(0, variance));
 			}
 		}
 

@@ -23,10 +23,9 @@ namespace NinjaTrader.NinjaScript.Indicators
 	/// </summary>
 	public class WMA : Indicator
 	{
-		private int		numerator;
+		private int		weight;
 		private double	price_summation;
 		private double	summation_of_weight_and_price;
-		private double	temp_series;
 		private double	weight_summation;
 		private int		wmaLastBar = -1;
 		
@@ -58,22 +57,21 @@ namespace NinjaTrader.NinjaScript.Indicators
 				price_summation = 0;
 				summation_of_weight_and_price = 0;
 				weight_summation = 0;
-				numerator = 1;
+				weight = 1;
 
-				// The loop runs from oldest to newest, so numerator grows with recency.
+				// The loop runs from oldest to newest, so weight grows with recency.
 				for (int i = Period - 1; i >= 0; i--)
 				{
-					summation_of_weight_and_price += Input[i] * numerator;
+					summation_of_weight_and_price += Input[i] * weight;
 					price_summation += Input[i];
-					weight_summation += numerator;	
+					weight_summation += weight;	
 		
-					numerator++;
+					weight++;
 				}
 									
 				// E.g. Period 3 with inputs 1, 2, 3 from oldest to newest: (1·1 + 2·2 + 3·3) / 6 =
 				// 14 / 6 ≈ 2.33.
-				temp_series				= summation_of_weight_and_price / weight_summation;
-				Value[0]				= temp_series;
+				Value[0]				= summation_of_weight_and_price / weight_summation;
 				wmaLastBar = CurrentBar;	
 			}
 
