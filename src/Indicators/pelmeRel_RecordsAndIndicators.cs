@@ -1137,8 +1137,7 @@ namespace NinjaTrader.NinjaScript.Indicators
 				Value[0] = Input[0];
 				return;
 			}
-			// CMO reads NaN when no move at all is in its window; that scales alpha to zero.
-			double volatility	= double.IsNaN(cmo[0]) ? 0 : Math.Abs(cmo[0]) / 100;
+			double volatility	= Math.Abs(cmo[0]) / 100;
 			double alpha		= dAlphaFast * volatility;
 			Value[0]			= alpha * Input[0] + (1 - alpha) * Value[1];
 		}
@@ -1171,7 +1170,7 @@ namespace NinjaTrader.NinjaScript.Indicators
 		Series<double> hma_series;
 		WMA wma_half;
 		WMA wma_sqrt;
-		WMA wma_recycling;
+		WMA wma_full;
 		int lastBar;
 
 		protected override void OnStateChange()
@@ -1186,7 +1185,7 @@ namespace NinjaTrader.NinjaScript.Indicators
 			{
 				hma_series		= new Series<double>(this);
 				wma_half		= WMA(Input, Period / 2);
-				wma_recycling	= WMA(Input, Period);
+				wma_full	= WMA(Input, Period);
 				wma_sqrt		= WMA(hma_series, (int)Math.Sqrt(Period));
 			}
 		}
@@ -1197,7 +1196,7 @@ namespace NinjaTrader.NinjaScript.Indicators
 		/// </summary>
 		protected override void OnBarUpdate()
 		{
-			hma_series[0] = 2 * wma_half[0] - wma_recycling[0];
+			hma_series[0] = 2 * wma_half[0] - wma_full[0];
 			int firstFullBar = Period - 1 + (int)Math.Sqrt(Period) - 1;
 			Value[0] = CurrentBar < firstFullBar ? 0 : wma_sqrt[0];
 		}
@@ -1358,14 +1357,14 @@ namespace NinjaTrader.NinjaScript.Indicators
 		Series<double> gain;
 		Series<double> loss;
 		double prevClose;
-		double prevDualUp;
-		double prevDualDn;
+		double prevAvgUp;
+		double prevAvgDn;
 		Series<double> dERImpl;
 		SMA upSeries;
 		SMA dnSeries;
 		Series<double> rsiSeries;
 		int gsCounter;
-		int counter;
+		int lastBar;
 		double avgUp, avgDn;
 
 		protected override void OnStateChange()
@@ -1384,7 +1383,7 @@ namespace NinjaTrader.NinjaScript.Indicators
 				loss		= new Series<double>(this);
 				upSeries	= SMA(gain, Period);
 				dnSeries	= SMA(loss, Period);
-				counter		= -1;
+				lastBar		= -1;
 			}
 		}
 
@@ -1403,11 +1402,11 @@ namespace NinjaTrader.NinjaScript.Indicators
 				return;
 			}
 			// The previous bar's averages are kept on a bar's first call only.
-			if (counter != CurrentBar)
+			if (lastBar != CurrentBar)
 			{
-				prevDualUp	= avgUp;
-				prevDualDn	= avgDn;
-				counter		= CurrentBar;
+				prevAvgUp	= avgUp;
+				prevAvgDn	= avgDn;
+				lastBar		= CurrentBar;
 			}
 			double move	= Input[0] - Input[1];
 			gain[0]		= Math.Max(move, 0);
@@ -1416,8 +1415,8 @@ namespace NinjaTrader.NinjaScript.Indicators
 				Default[0] = 50;
 			else
 			{
-				avgUp = CurrentBar == Period ? upSeries[0] : (prevDualUp * (Period - 1) + gain[0]) / Period;
-				avgDn = CurrentBar == Period ? dnSeries[0] : (prevDualDn * (Period - 1) + loss[0]) / Period;
+				avgUp = CurrentBar == Period ? upSeries[0] : (prevAvgUp * (Period - 1) + gain[0]) / Period;
+				avgDn = CurrentBar == Period ? dnSeries[0] : (prevAvgDn * (Period - 1) + loss[0]) / Period;
 				Default[0] = avgDn == 0 ? (avgUp == 0 ? 50 : 100) : 100 - 100 / (1 + avgUp / avgDn);
 			}
 			Avg[0] = SMA(Default, Smooth)[0];
