@@ -37,12 +37,12 @@ namespace NinjaTrader.NinjaScript.Indicators
         Ema mfOsc_smoothed;
         private Series<double> mf;
         private Series<double> mfOsc;
-        private double htp;
-        private double ltp;
-        private double cp;
-        private double mh;
-        private double FCo;
-        private double inter;
+        private double typicalPrice;
+        private double priorTypicalPrice;
+        private double closePrice;
+        private double cappedVolume;
+        private double cutoff;
+        private double logChange;
         private int DMA;
         private int BIAS;
         /// <summary>
@@ -113,8 +113,8 @@ namespace NinjaTrader.NinjaScript.Indicators
         /// </summary>
         protected override void OnBarUpdate()
         {
-            htp = (High[0] + Low[0] + Close[0]) / 3;
-            cp  = Close[0];
+            typicalPrice = (High[0] + Low[0] + Close[0]) / 3;
+            closePrice = Close[0];
             if (CurrentBar == 0)
             {
                 mf[0] = mfOsc[0] = 0;
@@ -126,15 +126,15 @@ namespace NinjaTrader.NinjaScript.Indicators
                 return;
             lastBar = CurrentBar;
 
-            ltp   = (High[1] + Low[1] + Close[1]) / 3;
-            inter = Math.Log(htp) - Math.Log(ltp);
-            mf[0] = inter;
-            FCo   = Coef * STDev[0] * cp;
+            priorTypicalPrice = (High[1] + Low[1] + Close[1]) / 3;
+            logChange = Math.Log(typicalPrice) - Math.Log(priorTypicalPrice);
+            mf[0] = logChange;
+            cutoff = Coef * STDev[0] * closePrice;
 
             double volumeAverage = SMA(Volume, VFIPeriod)[1];
-            mh = Math.Min(Volume[0], volumeAverage * VCoef);
-            double change = htp - ltp;
-            mfOsc[0] = change > FCo ? mh : change < -FCo ? -mh : 0;
+            cappedVolume = Math.Min(Volume[0], volumeAverage * VCoef);
+            double change = typicalPrice - priorTypicalPrice;
+            mfOsc[0] = change > cutoff ? cappedVolume : change < -cutoff ? -cappedVolume : 0;
 
             double raw = volumeAverage == 0 ? 0 : SUM(mfOsc, VFIPeriod)[0] / volumeAverage;
             lastVFIValue      = VFI[1];
